@@ -421,10 +421,12 @@ namespace GoogleDictionary
 
         private void comboBoxLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The selection is pushed to the client as soon as it changes, so the client's
-            // LanguagePair stays empty until the user makes a first selection.
-            if (ApiInstance != null)
-                ApiInstance.LanguagePair = Value;
+            // The selection is pushed to the client as soon as it changes, as the pair's code
+            // (for example "en|iw") that GetDictionaryLink needs, so the client's LanguagePair
+            // stays empty until the user makes a first selection.
+            ControlLibrary.ImageComboBoxItem item = comboBoxLanguages.SelectedItem as ControlLibrary.ImageComboBoxItem;
+            if (ApiInstance != null && item != null && item.Item is KeyValuePair<string, string>)
+                ApiInstance.LanguagePair = ((KeyValuePair<string, string>)item.Item).Key;
         }
 
         /// <summary>

@@ -11,4 +11,23 @@ internal sealed class Resources2 {
     internal Resources2()
     {
     }
+
+    /// <summary>
+    ///   Returns the cached ResourceManager instance used by this class.
+    /// </summary>
+    internal static global::System.Resources.ResourceManager ResourceManager {
+        get {
+            if (object.ReferenceEquals(resourceMan, null)) {
+                resourceMan = new global::System.Resources.ResourceManager("Resources2", typeof(Resources2).Assembly);
+            }
+            return resourceMan;
+        }
+    }
+
+    internal static global::System.Drawing.Bitmap Wikipedia {
+        get {
+            object obj = ResourceManager.GetObject("Wikipedia", resourceCulture);
+            return ((global::System.Drawing.Bitmap)(obj));
+        }
+    }
 }

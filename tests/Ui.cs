@@ -1,0 +1,37 @@
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// What a user does on a control that the code under test keeps private: picks a combo box
+    /// entry, clicks a picture.
+    /// </summary>
+    internal static class Ui
+    {
+        public static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                T found = c as T ?? Find<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>Selects the combo box entry whose item wraps the pair with this key.</summary>
+        public static void Choose(Control panel, string key)
+        {
+            ComboBox combo = Find<ComboBox>(panel);
+            combo.SelectedItem = combo.Items.Cast<ControlLibrary.ImageComboBoxItem>()
+                .First(i => ((System.Collections.Generic.KeyValuePair<string, string>)i.Item).Key == key);
+        }
+
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { System.EventArgs.Empty });
+        }
+    }
+}
