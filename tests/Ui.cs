@@ -30,8 +30,23 @@ namespace Tests
 
         public static void Click(Control control)
         {
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(control, new object[] { System.EventArgs.Empty });
+            Raise(control, "OnClick", System.EventArgs.Empty);
+        }
+
+        /// <summary>Raises a control's own event handler, such as OnMouseDown, as Windows would.</summary>
+        public static void Raise(Control control, string handler, System.EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { e });
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
     }
 }
