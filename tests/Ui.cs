@@ -48,5 +48,37 @@ namespace Tests
                 System.Threading.Thread.Sleep(20);
             }
         }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Pumps messages until the condition holds, for ten seconds at the most.</summary>
+        public static bool WaitFor(System.Func<bool> condition)
+        {
+            for (int i = 0; i < 500 && !condition(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>Acts on the modal dialog of type T once it shows (its ShowDialog blocks the test).</summary>
+        public static void OnModal<T>(System.Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    act(dialog);
+                }
+            };
+            timer.Start();
+        }
     }
 }

@@ -123,11 +123,12 @@ public sealed partial class TranslationForm : ControlLibrary.CustomForm1 {
   }
 
   /// <summary>
-  /// A user close only hides the window to the tray and cancels the close. Any other close reason,
-  /// such as shutdown or Application.Exit, lets the form close and reach CleanUp.
+  /// A user close only hides the window to the tray and cancels the close. The tray menu's exit
+  /// (isClosing) and any other close reason, such as shutdown or Application.Exit, let the form
+  /// close and reach CleanUp.
   /// </summary>
   protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e) {
-    if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing) {
+    if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing && !isClosing) {
       HideToTray();
       e.Cancel = true;
     }

@@ -26,6 +26,20 @@ namespace ControlLibrary
          base.OnDrawItem(e);
       }
 
+      /// <summary>
+      /// The text of an ImageComboBoxItem comes from DisplayMember of its Item, as it is drawn,
+      /// so the combo box also selects by that text.
+      /// </summary>
+      protected override void OnFormat(ListControlConvertEventArgs e)
+      {
+         ImageComboBoxItem item = e.ListItem as ImageComboBoxItem;
+         if (item != null && DisplayMember != null && DisplayMember != string.Empty)
+         {
+            e.Value = item.Item.GetType().GetProperty(DisplayMember).GetValue(item.Item, null);
+         }
+         base.OnFormat(e);
+      }
+
       private void DrawImageComboBoxItem(DrawItemEventArgs e)
       {
          // Items that are not ImageComboBoxItem are not drawn.
