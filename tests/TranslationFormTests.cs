@@ -138,15 +138,18 @@ namespace Tests
             Assert.Null(Run("   ").Result);
             Assert.Empty(Settings.Default.RecentSearches);
 
+            // As if the services stand-in were not running: nothing listens on port 1.
+            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1");
             Field<Button>("button2").PerformClick();
-            Field<Button>("button2").PerformClick();
-            Field<DictionaryDotComAPI.PanelDictionaryDotCom>("dictionaryDotComPanel").ApiInstance.ApiKey = string.Empty;
             Run("house");
+            System.Net.WebRequest.DefaultWebProxy = proxy;
 
             Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<ErrorForm>().Any()));
             ErrorForm error = Application.OpenForms.OfType<ErrorForm>().First();
-            Assert.Equal("API Key value is missing!", Ui.Field<Label>(error, "messageLabel").Text);
-            Assert.StartsWith("System.ArgumentException: API Key value is missing!", Ui.Field<TextBox>(error, "detailsTextBox").Text);
+            Assert.NotEmpty(Ui.Field<Label>(error, "messageLabel").Text);
+            Assert.StartsWith("System.Net.WebException: " + Ui.Field<Label>(error, "messageLabel").Text, Ui.Field<TextBox>(error, "detailsTextBox").Text);
+            Assert.Empty(Settings.Default.RecentSearches);
             error.Close();
         }
 
