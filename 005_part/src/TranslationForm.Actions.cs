@@ -158,9 +158,7 @@ public sealed partial class TranslationForm {
       }
     }
     else if (text.Length > 0) {
-      textBox1.Text = text;
-      ShowFromTray();
-      RunQuery();
+      ShowAndRun(text);
     }
     isReady = true;
   }
@@ -244,9 +242,7 @@ public sealed partial class TranslationForm {
   }
 
   private void OnMessageBoxMouseClick(object sender, System.Windows.Forms.MouseEventArgs e) {
-    textBox1.Text = popupText;
-    ShowFromTray();
-    RunQuery();
+    ShowAndRun(popupText);
   }
 
   /// <summary>
@@ -282,13 +278,17 @@ public sealed partial class TranslationForm {
   private void OnRecentSearchesClick(object sender, System.EventArgs e) {
     if (recentSearchesForm == null) {
       recentSearchesForm = new RecentSearchesForm();
-      recentSearchesForm.AddSelectionHandler(OnRecentSearchSelected);
+      recentSearchesForm.AddSelectionHandler(ShowAndRun);
     }
     recentSearchesForm.Show();
     recentSearchesForm.Activate();
   }
 
-  private void OnRecentSearchSelected(string text) {
+  /// <summary>
+  /// Opens the window with the text and runs it: a recent search, the copied selection, or the
+  /// popup's text.
+  /// </summary>
+  private void ShowAndRun(string text) {
     textBox1.Text = text;
     ShowFromTray();
     RunQuery();
