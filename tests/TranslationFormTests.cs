@@ -220,6 +220,11 @@ namespace Tests
             Menu(3);
             Assert.Equal(7, settings.Timeout);
             Assert.Equal(Keys.Control | Keys.Shift | Keys.T, settings.FirstHotKey);
+
+            Restart();
+            Assert.False(m_Form.Visible);
+            Menu(2);
+            Assert.True(m_Form.Visible);
         }
 
         [Fact]

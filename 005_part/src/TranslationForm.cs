@@ -106,8 +106,9 @@ public sealed partial class TranslationForm : ControlLibrary.CustomForm1 {
   }
 
   /// <summary>
-  /// Hooks are installed before the form is first revealed. isLoaded is set last, so the location
-  /// and size handlers ignore the layout changes made during startup.
+  /// Hooks are installed before the form is first revealed, or sent to the tray when it starts
+  /// hidden. isLoaded is set last, so the location and size handlers ignore the layout changes
+  /// made during startup.
   /// </summary>
   protected override void OnShown(System.EventArgs e) {
     base.OnShown(e);
@@ -118,6 +119,9 @@ public sealed partial class TranslationForm : ControlLibrary.CustomForm1 {
       base.Visible = true;
       base.ShowInTaskbar = true;
       base.WindowState = System.Windows.Forms.FormWindowState.Normal;
+    }
+    else {
+      HideToTray();
     }
     isLoaded = true;
   }
