@@ -106,7 +106,7 @@ public sealed partial class TranslationForm : ControlLibrary.CustomForm1 {
   }
 
   /// <summary>
-  /// Hooks are installed before the form is first revealed, or sent to the tray when it starts
+  /// Hooks are installed first; then the form is revealed, or sent to the tray when it starts
   /// hidden. isLoaded is set last, so the location and size handlers ignore the layout changes
   /// made during startup.
   /// </summary>
