@@ -151,6 +151,9 @@ namespace Tests
             Assert.Equal(box.Location.Y, form.Top);
             box.Tick();
             Assert.Equal(box.Location.Y + MsgBox.k_HideJump, form.Top);
+            for (int i = 0; i < 100 && form.Visible; i++)
+                box.Tick();
+            Assert.False(form.Visible);
             form.Close();
         }
 

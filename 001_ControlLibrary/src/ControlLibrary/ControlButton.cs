@@ -25,6 +25,7 @@ namespace ControlLibrary
         protected string m_String = @"r" ;
 
         private DialogResult m_DialogResult ;
+        private Control m_Parent ;
         #endregion
         #region Constructors
         public ControlButton()
@@ -99,12 +100,15 @@ namespace ControlLibrary
         #endregion
         #region Invalidated on ParentChange
         /// <summary>
-        /// Each parent invalidation repaints this button, keeping its copy of the parent's pixels
-        /// current.
+        /// Each invalidation of the current parent repaints this button, keeping its copy of the
+        /// parent's pixels current; a former parent no longer does.
         /// </summary>
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
+            if (m_Parent != null)
+                m_Parent.Invalidated -= new InvalidateEventHandler(OnParent_Invalidated);
+            m_Parent = Parent;
             if (Parent != null)
                 Parent.Invalidated += new InvalidateEventHandler(OnParent_Invalidated);
         }

@@ -67,15 +67,16 @@ namespace ControlLibrary
             if(DisplayMember != null && DisplayMember != string.Empty)
             {
                // DisplayMember names a property of the wrapped Item, read by reflection. A
-               // non-string value yields null text.
-               displayObject = item.Item.GetType().GetProperty(DisplayMember).GetValue(item.Item, null) as string;
+               // non-string value is drawn as its string form.
+               displayObject = Convert.ToString(item.Item.GetType().GetProperty(DisplayMember).GetValue(item.Item, null));
             }
             else
             {
                displayObject = item.Item.ToString();
             }
             //Draw the text
-            e.Graphics.DrawString(displayObject, e.Font, new SolidBrush(e.ForeColor), bounds.Left + iconTextSpacer, bounds.Top);
+            using (Brush brush = new SolidBrush(e.ForeColor))
+               e.Graphics.DrawString(displayObject, e.Font, brush, bounds.Left + iconTextSpacer, bounds.Top);
          }
       }
    }

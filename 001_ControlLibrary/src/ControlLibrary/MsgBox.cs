@@ -16,8 +16,8 @@ namespace ControlLibrary
             BottomLeft
         }
         /// <summary>
-        /// Show sets Shown, and the first tick sets Expiring. Expiring ticks move the form, and a
-        /// tick while Hidden stops the timer.
+        /// Show sets Shown, and the first tick sets Expiring. Expiring ticks move the form until it
+        /// is off the screen, then Hide sets Hidden, and a tick while Hidden stops the timer.
         /// </summary>
         private enum TimerState
         {
@@ -90,9 +90,9 @@ namespace ControlLibrary
                     m_TimerBase.Interval = k_HideSpeed;
                     break;
                 case TimerState.Expiring:
-                    // Each step moves the form down by k_HideJump pixels while its top is below
-                    // the primary screen's top edge.
-                    if (m_Form.Top > Screen.PrimaryScreen.Bounds.Top)
+                    // Each step moves the form down by k_HideJump pixels while its top is above
+                    // the primary screen's bottom edge.
+                    if (m_Form.Top < Screen.PrimaryScreen.Bounds.Bottom)
                     {
                         m_Form.Top += k_HideJump;
                     }
@@ -171,12 +171,12 @@ namespace ControlLibrary
         
 
         /// <summary>
-        /// Starts the slide-out steps, which only take effect while the timer is running.
+        /// Hides the form; the next tick stops the timer.
         /// </summary>
         public void Hide()
         {
-            m_State = TimerState.Expiring;
-            m_TimerBase.Interval = k_HideSpeed;
+            m_State = TimerState.Hidden;
+            m_Form.Hide();
         }
         #endregion
         #region Cursor

@@ -58,7 +58,7 @@ namespace ControlLibrary
             this.ClientSize = new System.Drawing.Size(159, 54);
             this.Controls.Add(this.lblMain);
             this.Name = "CustomNotify";
-            this.Text = "Notice";
+            base.Text = "Notice";
             this.Controls.SetChildIndex(this.lblMain, 0);
             this.ResumeLayout(false);
         }
