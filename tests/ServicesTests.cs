@@ -35,7 +35,6 @@ namespace Tests
         public void DictionaryDotComReportsUnknownWordsAndErrorReplies()
         {
             var panel = new DictionaryDotComAPI.PanelDictionaryDotCom();
-            panel.ApiInstance.Timeout = s_Timeout;
 
             panel.ApiInstance.Query("zzxq");
             Assert.True(panel.ApiInstance.Success);

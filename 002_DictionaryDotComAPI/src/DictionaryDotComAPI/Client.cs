@@ -27,6 +27,7 @@ namespace DictionaryDotComAPI
         {
             QueryType = Parser.EType.Dictionary;
             ApiKey = "YOUR_DICTIONARY_API_KEY";
+            Timeout = new TimeSpan(0, 0, 4);
         }
 
         public string Name
@@ -134,17 +135,17 @@ namespace DictionaryDotComAPI
             switch (QueryType)
             {
                 case Parser.EType.Dictionary:
-                    // The term is inserted into the query string as given, without URL encoding.
+                    // The term is URL-encoded into the query string.
                     url = String.Format("http://dictionary.reference.com/api/lookup.php?vid={0}&term={1}",
-                        ApiKey, i_Str);
+                        ApiKey, Uri.EscapeDataString(i_Str));
                     break;
                 case Parser.EType.Synonyms:
                     url = String.Format("http://dictionary.reference.com/api/lookup.php?vid={0}&ref=synonym&term={1}",
-                        ApiKey, i_Str);
+                        ApiKey, Uri.EscapeDataString(i_Str));
                     break;
                 case Parser.EType.Thesaurus:
                     url = String.Format("http://dictionary.reference.com/api/thes_lookup.php?vid={0}&term={1}",
-                        ApiKey, i_Str);
+                        ApiKey, Uri.EscapeDataString(i_Str));
                     break;
             }
 
@@ -179,8 +180,8 @@ namespace DictionaryDotComAPI
 
             HttpWebResponse httpWebResponse = null;
 
-            // Timeout defaults to TimeSpan.Zero, which gives a zero-millisecond timeout. Spans
-            // longer than int.MaxValue milliseconds overflow when cast.
+            // Timeout defaults to 4 seconds. Spans longer than int.MaxValue milliseconds overflow
+            // when cast.
             webRequest.Timeout = (int)Timeout.TotalMilliseconds;
             webRequest.ReadWriteTimeout = (int)Timeout.TotalMilliseconds;
 
