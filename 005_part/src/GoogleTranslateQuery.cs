@@ -19,7 +19,7 @@ public sealed class GoogleTranslateQuery : Interfaces.IQuery {
   }
 
   private static readonly string[] rightToLeftLanguages = new string[] {
-    "el",
+    "ar",
     "he"
   };
 
