@@ -37,7 +37,7 @@ namespace WikipediaAPI
             }
             else
             {
-                output = @"<div dir=""rtl"" style=""text-align:center"">Article not found.</div><br/>\n<div dir=""rtl"" style=""text-align:center"">See error page at Wikipedia.</div>";
+                output = @"<div dir=""rtl"" style=""text-align:center"">Article not found.</div><br/>" + "\n" + @"<div dir=""rtl"" style=""text-align:center"">See error page at Wikipedia.</div>";
             }
 
             return output;
