@@ -130,6 +130,8 @@ using ScreenShot;
    {
       if(disposing)
       {
+         m_PenWhite.Dispose();
+         m_PenBlack.Dispose();
          if (components!=null) 
          {
             components.Dispose();
