@@ -129,23 +129,24 @@ namespace DictionaryDotComAPI
             }
 
             string url = string.Empty;
+            // The term is URL-encoded into the query string.
+            string term = Uri.EscapeDataString(i_Str);
 
             // For an EType value outside the three cases the URL stays empty, and creating a
             // request from it fails in MakeRequest.
             switch (QueryType)
             {
                 case Parser.EType.Dictionary:
-                    // The term is URL-encoded into the query string.
                     url = String.Format("http://dictionary.reference.com/api/lookup.php?vid={0}&term={1}",
-                        ApiKey, Uri.EscapeDataString(i_Str));
+                        ApiKey, term);
                     break;
                 case Parser.EType.Synonyms:
                     url = String.Format("http://dictionary.reference.com/api/lookup.php?vid={0}&ref=synonym&term={1}",
-                        ApiKey, Uri.EscapeDataString(i_Str));
+                        ApiKey, term);
                     break;
                 case Parser.EType.Thesaurus:
                     url = String.Format("http://dictionary.reference.com/api/thes_lookup.php?vid={0}&term={1}",
-                        ApiKey, Uri.EscapeDataString(i_Str));
+                        ApiKey, term);
                     break;
             }
 
