@@ -10,4 +10,4 @@ python3 "$root/stubs/services/server.py" "$port" 2>/dev/null &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
 export http_proxy=http://127.0.0.1:$port MONO_IOMAP=all MONO_CONFIG="$root/stubs/win32/mono.config"
-mono "$root/005_part/bin/Debug/net48/TranslateMe.exe" "$@"
+mono "$root/TranslateMe/bin/Debug/net48/TranslateMe.exe" "$@"
