@@ -72,7 +72,7 @@ internal sealed partial class AboutForm {
     tableLayoutPanel.Size = new System.Drawing.Size(417, 245);
     tableLayoutPanel.TabIndex = 0;
     pictureBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-    pictureBox1.Image = ImageResources.GetBitmapResourceSix();
+    pictureBox1.Image = ImageResources.GetLanguages24Bitmap();
     pictureBox1.Name = "pictureBox1";
     tableLayoutPanel.SetRowSpan(pictureBox1, 7);
     pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;

@@ -32,27 +32,27 @@ internal sealed class ImageResources {
   /// The name must match an entry in the resource file exactly. A missing name returns null rather
   /// than throwing, and a wrong type fails at the cast.
   /// </summary>
-  internal static global::System.Drawing.Bitmap GetBitmapResourceOne() {
+  internal static global::System.Drawing.Bitmap GetCenterBitmap() {
     object obj = GetResourceManager().GetObject("_28__Center", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceTwo() {
+  internal static global::System.Drawing.Bitmap GetClose16Bitmap() {
     object obj = GetResourceManager().GetObject("Close16", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceThree() {
+  internal static global::System.Drawing.Bitmap GetClose24Bitmap() {
     object obj = GetResourceManager().GetObject("Close24", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceFour() {
+  internal static global::System.Drawing.Bitmap GetClose48Bitmap() {
     object obj = GetResourceManager().GetObject("Close48", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceFive() {
+  internal static global::System.Drawing.Bitmap GetLanguagesBitmap() {
     object obj = GetResourceManager().GetObject("languages", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceSix() {
+  internal static global::System.Drawing.Bitmap GetLanguages24Bitmap() {
     object obj = GetResourceManager().GetObject("languages24", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }
@@ -60,15 +60,15 @@ internal sealed class ImageResources {
   /// Icon entries are cast to Icon, not Bitmap. Storing one under a Bitmap accessor would throw
   /// InvalidCastException.
   /// </summary>
-  internal static global::System.Drawing.Icon GetIconResourceOne() {
+  internal static global::System.Drawing.Icon GetTranslateIcon() {
     object obj = GetResourceManager().GetObject("Translate_ico", resourceCulture);
     return ((global::System.Drawing.Icon)(obj));
   }
-  internal static global::System.Drawing.Icon GetIconResourceTwo() {
+  internal static global::System.Drawing.Icon GetGlobeIcon() {
     object obj = GetResourceManager().GetObject("Globe", resourceCulture);
     return ((global::System.Drawing.Icon)(obj));
   }
-  internal static global::System.Drawing.Bitmap GetBitmapResourceSeven() {
+  internal static global::System.Drawing.Bitmap GetTrashBitmap() {
     object obj = GetResourceManager().GetObject("Trash", resourceCulture);
     return ((global::System.Drawing.Bitmap)(obj));
   }

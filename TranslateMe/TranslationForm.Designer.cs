@@ -78,7 +78,7 @@ public sealed partial class TranslationForm {
     webBrowser.Size = new System.Drawing.Size(500, 250);
     webBrowser.TabIndex = 4;
     notifyIcon.ContextMenuStrip = contextMenuStrip2;
-    notifyIcon.Icon = ImageResources.GetIconResourceOne();
+    notifyIcon.Icon = ImageResources.GetTranslateIcon();
     notifyIcon.Text = "TranslateMe";
     notifyIcon.Visible = true;
     notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(OnNotifyIconMouseClick);
@@ -118,7 +118,7 @@ public sealed partial class TranslationForm {
     Controls.Add(button2);
     Controls.Add(panel1);
     Controls.Add(webBrowser);
-    Icon = ImageResources.GetIconResourceOne();
+    Icon = ImageResources.GetTranslateIcon();
     MinimumSize = new System.Drawing.Size(360, 200);
     Name = "TranslationForm";
     StartPosition = System.Windows.Forms.FormStartPosition.Manual;

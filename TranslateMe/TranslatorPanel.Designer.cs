@@ -93,7 +93,7 @@ public sealed partial class TranslatorPanel {
     sourceLanguageComboBox.TabIndex = 0;
     sourceLanguageComboBox.SelectedIndexChanged += new System.EventHandler(OnLanguageChanged);
     reversePictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
-    reversePictureBox.Image = ImageResources.GetBitmapResourceOne();
+    reversePictureBox.Image = ImageResources.GetCenterBitmap();
     reversePictureBox.Location = new System.Drawing.Point(139, 4);
     reversePictureBox.Name = "reversePictureBox";
     reversePictureBox.Size = new System.Drawing.Size(18, 18);
