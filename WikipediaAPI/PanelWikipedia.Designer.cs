@@ -11,7 +11,7 @@ namespace WikipediaAPI
     {
         private IContainer components = null;
         private Panel panel1;
-        private ImageComboBox imgComboBoxFontName;
+        private ImageComboBox imgComboBoxLanguages;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -35,13 +35,13 @@ namespace WikipediaAPI
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.imgComboBoxFontName = new ControlLibrary.ImageComboBox();
+            this.imgComboBoxLanguages = new ControlLibrary.ImageComboBox();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.imgComboBoxFontName);
+            this.panel1.Controls.Add(this.imgComboBoxLanguages);
             this.panel1.BackColor = SystemColors.Control;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
@@ -53,17 +53,17 @@ namespace WikipediaAPI
                 AnchorStyles.Left |
                 AnchorStyles.Right;
             // 
-            // imgComboBoxFontName
+            // imgComboBoxLanguages
             // 
-            this.imgComboBoxFontName.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            this.imgComboBoxFontName.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-            this.imgComboBoxFontName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.imgComboBoxFontName.FormattingEnabled = true;
-            this.imgComboBoxFontName.Location = new System.Drawing.Point(3, 2);
-            this.imgComboBoxFontName.Name = "imgComboBoxFontName";
-            this.imgComboBoxFontName.Size = new System.Drawing.Size(145, 21);
-            this.imgComboBoxFontName.TabIndex = 11;
-            this.imgComboBoxFontName.SelectedIndexChanged += new System.EventHandler(this.cmbBoxFontName_SelectedIndexChanged);
+            this.imgComboBoxLanguages.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            this.imgComboBoxLanguages.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.imgComboBoxLanguages.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.imgComboBoxLanguages.FormattingEnabled = true;
+            this.imgComboBoxLanguages.Location = new System.Drawing.Point(3, 2);
+            this.imgComboBoxLanguages.Name = "imgComboBoxLanguages";
+            this.imgComboBoxLanguages.Size = new System.Drawing.Size(145, 21);
+            this.imgComboBoxLanguages.TabIndex = 11;
+            this.imgComboBoxLanguages.SelectedIndexChanged += new System.EventHandler(this.imgComboBoxLanguages_SelectedIndexChanged);
             // 
             // PageWikipedia
             // 

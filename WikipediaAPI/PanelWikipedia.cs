@@ -28,26 +28,26 @@ namespace WikipediaAPI
 
         private void initialize()
         {
-            this.imgComboBoxFontName.Items.Clear();
+            this.imgComboBoxLanguages.Items.Clear();
             Dictionary<string, string> langs = Language.Dic;
             foreach (KeyValuePair<string, string> item in langs)
             {
                 Image img;
                 img = ImageListWrapper.Instance.GetImage(item.Value);
-                this.imgComboBoxFontName.Items.Add(new ImageComboBoxItem(item, img));
+                this.imgComboBoxLanguages.Items.Add(new ImageComboBoxItem(item, img));
             }
-            ((ImageComboBox)this.imgComboBoxFontName).DisplayMember = "Key";
+            ((ImageComboBox)this.imgComboBoxLanguages).DisplayMember = "Key";
         }
 
         public string Text
         {
             get
             {
-                return this.imgComboBoxFontName.Text;
+                return this.imgComboBoxLanguages.Text;
             }
             set
             {
-                this.imgComboBoxFontName.Text = (value == string.Empty) ? Language.Default : value;
+                this.imgComboBoxLanguages.Text = (value == string.Empty) ? Language.Default : value;
             }
         }
 
@@ -55,7 +55,7 @@ namespace WikipediaAPI
         {
             get
             {
-                ImageComboBoxItem item = (imgComboBoxFontName.SelectedItem as ImageComboBoxItem);
+                ImageComboBoxItem item = (imgComboBoxLanguages.SelectedItem as ImageComboBoxItem);
                 if (item == null || !(item.Item is KeyValuePair<string, string>))
                 {
                     return string.Empty;
@@ -65,7 +65,7 @@ namespace WikipediaAPI
             }
         }
 
-        private void cmbBoxFontName_SelectedIndexChanged(object sender, EventArgs e)
+        private void imgComboBoxLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
             m_ApiInstance.LanguageCode = this.Value;
         }
