@@ -17,7 +17,7 @@ using System.Windows.Forms;
     /// Covers the whole virtual screen and brings the form to the front, so the selection can
     /// start anywhere.
     /// </summary>
-    private void EmbedBrowser()
+    private void CoverScreen()
     {
         Bounds = SystemInformation.VirtualScreen;
         TopMost = true;

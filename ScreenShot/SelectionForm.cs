@@ -1,18 +1,15 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using BM = System.BitConverter;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Threading;
 
-using ScreenShot;
-
     internal sealed partial class SelectionForm : System.Windows.Forms.Form
     {
     /// <summary>
-    /// Set in OnMouseMove but never read in the code shown.
+    /// Set in OnMouseMove but never read.
     /// </summary>
     private Rectangle m_RectangleLast;
     private Rectangle m_Rectangle;
@@ -21,8 +18,8 @@ using ScreenShot;
     private Pen m_PenWhite;
     private bool m_IsCapture;
     private Point m_PointStart;
-    private Point m_PointEnd;
-    private Point m_PointCurrent;
+    private Point m_PointTopLeft;
+    private Point m_PointBottomRight;
     private System.ComponentModel.IContainer components;
     private Bitmap m_Area;
     public SelectionForm()
@@ -48,26 +45,26 @@ using ScreenShot;
     protected override void OnMouseUp(MouseEventArgs e)
     {
         base.OnMouseUp(e);
-        DialogResult l_DialogH=System.Windows.Forms.DialogResult.OK;
+        DialogResult l_DialogResult=System.Windows.Forms.DialogResult.OK;
         m_IsCapture=false;
-        Rectangle l_RectangleC=m_Rectangle;
-        if(l_RectangleC.Width >0 && l_RectangleC.Height >0)
+        Rectangle l_RectangleSelection=m_Rectangle;
+        if(l_RectangleSelection.Width >0 && l_RectangleSelection.Height >0)
         {
             // Hide the form and give the screen a moment to redraw, so the capture does not
             // include the selection overlay or outline.
             Opacity=0;
             Thread.Sleep(50);
-            // After OnMouseMove, m_PointEnd is always the top-left corner of the selection, so it
+            // After OnMouseMove, m_PointTopLeft is the top-left corner of the selection, so it
             // serves as the copy origin.
-            Area=ScreenShot.Capture.CaptureImage(m_PointEnd,l_RectangleC);
+            Area=ScreenShot.Capture.CaptureImage(m_PointTopLeft,l_RectangleSelection);
         }
         else
         {
             // A click without dragging gives a zero-size rectangle, which CaptureImage would
             // reject, so it cancels instead.
-            l_DialogH=DialogResult.Abort;
+            l_DialogResult=DialogResult.Abort;
         }
-        DialogResult=l_DialogH;
+        DialogResult=l_DialogResult;
     }
     protected override void OnMouseMove(MouseEventArgs e)
     {
@@ -76,32 +73,33 @@ using ScreenShot;
         if(m_IsCapture && Cursor.Position!=m_Point)
         {
             m_Point=Cursor.Position;
-            Rectangle l_RectangleH=new Rectangle(m_PointEnd.X,m_PointEnd.Y,m_PointCurrent.X-m_PointEnd.X, m_PointCurrent.Y-m_PointEnd.Y);
-            // Normalise each axis so m_PointEnd holds the smaller coordinate and m_PointCurrent
-            // the larger, keeping width and height non-negative whichever way the user drags.
+            Rectangle l_RectanglePrevious=new Rectangle(m_PointTopLeft.X,m_PointTopLeft.Y,m_PointBottomRight.X-m_PointTopLeft.X, m_PointBottomRight.Y-m_PointTopLeft.Y);
+            // Normalise each axis so m_PointTopLeft holds the smaller coordinate and
+            // m_PointBottomRight the larger, keeping width and height non-negative whichever way
+            // the user drags.
             if(Cursor.Position.X < m_PointStart.X)
             {
-                m_PointEnd.X=Cursor.Position.X;
-                m_PointCurrent .X=m_PointStart.X;
+                m_PointTopLeft.X=Cursor.Position.X;
+                m_PointBottomRight.X=m_PointStart.X;
             }
             else
             {
-                m_PointEnd.X=m_PointStart.X;
-                m_PointCurrent .X=Cursor.Position.X;
+                m_PointTopLeft.X=m_PointStart.X;
+                m_PointBottomRight.X=Cursor.Position.X;
             }
             if(Cursor.Position.Y < m_PointStart.Y)
             {
-                m_PointEnd.Y=Cursor.Position.Y;
-                m_PointCurrent .Y=m_PointStart.Y;
+                m_PointTopLeft.Y=Cursor.Position.Y;
+                m_PointBottomRight.Y=m_PointStart.Y;
             }
             else
             {
-                m_PointEnd.Y=m_PointStart.Y;
-                m_PointCurrent .Y=Cursor.Position.Y;
+                m_PointTopLeft.Y=m_PointStart.Y;
+                m_PointBottomRight.Y=Cursor.Position.Y;
             }
-                Rectangle l_RectangleC=new Rectangle(m_PointEnd.X,m_PointEnd.Y,m_PointCurrent.X-m_PointEnd.X,m_PointCurrent.Y-m_PointEnd.Y);
-                m_RectangleLast=l_RectangleH;
-                m_Rectangle=l_RectangleC;
+                Rectangle l_RectangleSelection=new Rectangle(m_PointTopLeft.X,m_PointTopLeft.Y,m_PointBottomRight.X-m_PointTopLeft.X,m_PointBottomRight.Y-m_PointTopLeft.Y);
+                m_RectangleLast=l_RectanglePrevious;
+                m_Rectangle=l_RectangleSelection;
                 this.Invalidate ();
         }
     }
@@ -119,12 +117,12 @@ using ScreenShot;
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad (e);
-        EmbedBrowser();
+        CoverScreen();
     }
     protected override void OnLostFocus(EventArgs e)
     {
         base.OnLostFocus (e);
-        EmbedBrowser();
+        CoverScreen();
     }
     protected override void Dispose(bool disposing)
    {
