@@ -60,7 +60,7 @@ namespace ControlLibrary
         }
 
         /// <summary>
-        /// Force the pa,e; be redrawn
+        /// Force the panel to be redrawn
         /// </summary>
         protected void InvalidateEx()
         {
@@ -100,7 +100,7 @@ namespace ControlLibrary
         }
 
         /// <summary>
-        /// The IMage to draw on the panel
+        /// The image to draw on the panel
         /// </summary>
         public Image Image
         {

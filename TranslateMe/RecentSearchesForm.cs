@@ -48,14 +48,14 @@ public sealed class RecentSearchesForm : System.Windows.Forms.Form {
     listBox.Anchor = (System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
     listBox.FormattingEnabled = true;
     listBox.Location = new System.Drawing.Point(0, 29);
-    listBox.Name = "listBox0";
+    listBox.Name = "listBox";
     listBox.Size = new System.Drawing.Size(192, 225);
     listBox.TabIndex = 0;
     listBox.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(OnListBoxMouseDoubleClick);
     closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
     closeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
     closeButton.Location = new System.Drawing.Point(0, 3);
-    closeButton.Name = "button0";
+    closeButton.Name = "closeButton";
     closeButton.Size = new System.Drawing.Size(44, 20);
     closeButton.TabIndex = 1;
     closeButton.Text = "Close";
@@ -63,7 +63,7 @@ public sealed class RecentSearchesForm : System.Windows.Forms.Form {
     closeButton.Click += new System.EventHandler(OnCloseButtonClick);
     clearButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
     clearButton.Location = new System.Drawing.Point(50, 3);
-    clearButton.Name = "button1";
+    clearButton.Name = "clearButton";
     clearButton.Size = new System.Drawing.Size(44, 20);
     clearButton.TabIndex = 1;
     clearButton.Text = "Clear";
