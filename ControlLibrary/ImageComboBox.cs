@@ -53,8 +53,6 @@ namespace ControlLibrary
             //Draw the icon
             if(item.Image != null)
             {
-               Rectangle rectangle = e.Bounds;
-               Rectangle image = new Rectangle(rectangle.X, e.Bounds.Y, e.Bounds.Height, e.Bounds.Height);
                // The image is drawn at its own size, 2 pixels in. Text starts 18 pixels in, so
                // images wider than 16 pixels run under the text.
                e.Graphics.DrawImage(item.Image, bounds.Left + 2, bounds.Top + 2);

@@ -34,7 +34,7 @@ namespace DictionaryDotComAPI
         {
             get
             {
-                return "Dictionary.com";
+                return k_Name;
             }
         }
 
@@ -222,10 +222,6 @@ namespace DictionaryDotComAPI
                 {
                     throw;
                 }
-            }
-            catch (Exception)
-            {
-                throw;
             }
 
             // Not reached when an exception is rethrown, so Result keeps its earlier value in that

@@ -108,8 +108,8 @@ namespace GoogleDictionary
 
         /// <summary>
         /// The response body is read as text and stored as the raw result. A timeout, a connection
-        /// failure or a non-success HTTP status throws out of this method, and the rethrow keeps
-        /// the original stack trace. When that happens the previous Result is left unchanged.
+        /// failure or a non-success HTTP status throws out of this method, and the previous Result
+        /// is left unchanged.
         /// </summary>
         private void WebQuery(string i_Url)
         {
@@ -122,20 +122,13 @@ namespace GoogleDictionary
             // milliseconds would overflow the cast.
             httpRequest.Timeout          = (int)m_Timeout.TotalMilliseconds;
             httpRequest.ReadWriteTimeout = (int)m_Timeout.TotalMilliseconds;
-            try
+            httpResponse = (HttpWebResponse) httpRequest.GetResponse();
+            using (Stream httpStream = httpResponse.GetResponseStream())
             {
-                httpResponse = (HttpWebResponse) httpRequest.GetResponse();
-                using (Stream httpStream = httpResponse.GetResponseStream())
+                using (StreamReader stream = new System.IO.StreamReader(httpStream))
                 {
-                    using (StreamReader stream = new System.IO.StreamReader(httpStream))
-                    {
-                        str = stream.ReadToEnd();
-                    }
+                    str = stream.ReadToEnd();
                 }
-            }
-            catch (Exception)
-            {
-                throw;
             }
             SetResult(str);
         }
@@ -373,10 +366,9 @@ namespace GoogleDictionary
 
         private void InitializePanel()
         {
-            comboBoxLanguages.Items.Clear(); ;
-            var Pairs = Langpair.LanguagePairs;
+            comboBoxLanguages.Items.Clear();
             ControlLibrary.ImageListWrapper imageList = ControlLibrary.ImageListWrapper.Instance;
-            foreach (KeyValuePair<string, string> kv in Pairs)
+            foreach (KeyValuePair<string, string> kv in Langpair.LanguagePairs)
             {
                 // The image is looked up by the pair's display name, for example "English-Hebrew",
                 // not by its code.

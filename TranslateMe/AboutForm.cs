@@ -34,9 +34,9 @@ internal sealed partial class AboutForm : System.Windows.Forms.Form {
   /// </summary>
   public AboutForm() {
     InitializeComponent();
-    Text = string.Format("{0}", GetTitle());
+    Text = GetTitle();
     productNameLabel.Text = GetProductName();
-    versionLabel.Text = string.Format("{0}", GetVersion());
+    versionLabel.Text = GetVersion();
     copyrightLabel.Text = GetCopyright();
     companyNameLabel.Text = GetCompany();
     linkLabel.Text = GetLinkAddress();

@@ -69,10 +69,6 @@ namespace WikipediaAPI
                     throw;
                 }
             }
-            catch (Exception)
-            {
-                throw;
-            }
         }
 
         public void Render(string i_Title)

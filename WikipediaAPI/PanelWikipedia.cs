@@ -29,14 +29,12 @@ namespace WikipediaAPI
         private void initialize()
         {
             this.imgComboBoxLanguages.Items.Clear();
-            Dictionary<string, string> langs = Language.Dic;
-            foreach (KeyValuePair<string, string> item in langs)
+            foreach (KeyValuePair<string, string> item in Language.Dic)
             {
-                Image img;
-                img = ImageListWrapper.Instance.GetImage(item.Value);
+                Image img = ImageListWrapper.Instance.GetImage(item.Value);
                 this.imgComboBoxLanguages.Items.Add(new ImageComboBoxItem(item, img));
             }
-            ((ImageComboBox)this.imgComboBoxLanguages).DisplayMember = "Key";
+            this.imgComboBoxLanguages.DisplayMember = "Key";
         }
 
         public string Text
@@ -55,13 +53,13 @@ namespace WikipediaAPI
         {
             get
             {
-                ImageComboBoxItem item = (imgComboBoxLanguages.SelectedItem as ImageComboBoxItem);
+                ImageComboBoxItem item = imgComboBoxLanguages.SelectedItem as ImageComboBoxItem;
                 if (item == null || !(item.Item is KeyValuePair<string, string>))
                 {
                     return string.Empty;
                 }
 
-                return ((KeyValuePair<string, string>)((item.Item))).Value;
+                return ((KeyValuePair<string, string>)item.Item).Value;
             }
         }
 
