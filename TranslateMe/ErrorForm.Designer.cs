@@ -39,7 +39,7 @@ public sealed partial class ErrorForm {
     button1.TabIndex = 2;
     button1.Text = "OK";
     button1.UseVisualStyleBackColor = true;
-    button1.Click += new System.EventHandler(OnButton1Click);
+    button1.Click += new System.EventHandler(OnCloseClick);
     AcceptButton = button1;
     CancelButton = button1;
     AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
@@ -58,7 +58,7 @@ public sealed partial class ErrorForm {
     PerformLayout();
   }
 
-  private void OnButton1Click(object sender, System.EventArgs e) {
+  private void OnCloseClick(object sender, System.EventArgs e) {
     Close();
   }
 }

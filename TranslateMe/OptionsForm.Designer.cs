@@ -66,31 +66,31 @@ public sealed partial class OptionsForm {
     return info;
   }
 
-  private void OnTextBox1KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+  private void OnFirstHotKeyKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
     firstHotKey = RecordHotKey(textBox1, firstHotKey, e);
   }
 
-  private void OnTextBox2KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+  private void OnSecondHotKeyKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
     secondHotKey = RecordHotKey(textBox2, secondHotKey, e);
   }
 
-  private void OnTextBox3KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+  private void OnThirdHotKeyKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
     thirdHotKey = RecordHotKey(textBox3, thirdHotKey, e);
   }
 
-  private void OnButton5Click(object sender, System.EventArgs e) {
+  private void OnClearFirstHotKeyClick(object sender, System.EventArgs e) {
     firstHotKey = ShowHotKey(textBox1, System.Windows.Forms.Keys.None);
   }
 
-  private void OnButton6Click(object sender, System.EventArgs e) {
+  private void OnClearSecondHotKeyClick(object sender, System.EventArgs e) {
     secondHotKey = ShowHotKey(textBox2, System.Windows.Forms.Keys.None);
   }
 
-  private void OnButton7Click(object sender, System.EventArgs e) {
+  private void OnClearThirdHotKeyClick(object sender, System.EventArgs e) {
     thirdHotKey = ShowHotKey(textBox3, System.Windows.Forms.Keys.None);
   }
 
-  private void OnButton1Click(object sender, System.EventArgs e) {
+  private void OnOkClick(object sender, System.EventArgs e) {
     SaveSettings();
   }
 
@@ -181,12 +181,12 @@ public sealed partial class OptionsForm {
       tabPage2.Controls.Add(hotKeyBoxes[i]);
       tabPage2.Controls.Add(clearButtons[i]);
     }
-    textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(OnTextBox1KeyDown);
-    textBox2.KeyDown += new System.Windows.Forms.KeyEventHandler(OnTextBox2KeyDown);
-    textBox3.KeyDown += new System.Windows.Forms.KeyEventHandler(OnTextBox3KeyDown);
-    button5.Click += new System.EventHandler(OnButton5Click);
-    button6.Click += new System.EventHandler(OnButton6Click);
-    button7.Click += new System.EventHandler(OnButton7Click);
+    textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFirstHotKeyKeyDown);
+    textBox2.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondHotKeyKeyDown);
+    textBox3.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdHotKeyKeyDown);
+    button5.Click += new System.EventHandler(OnClearFirstHotKeyClick);
+    button6.Click += new System.EventHandler(OnClearSecondHotKeyClick);
+    button7.Click += new System.EventHandler(OnClearThirdHotKeyClick);
     label1.AutoSize = true;
     label1.Location = new System.Drawing.Point(8, 13);
     label1.Name = "label1";
@@ -203,7 +203,7 @@ public sealed partial class OptionsForm {
     button1.Name = "button1";
     button1.Size = new System.Drawing.Size(75, 23);
     button1.Text = "OK";
-    button1.Click += new System.EventHandler(OnButton1Click);
+    button1.Click += new System.EventHandler(OnOkClick);
     button2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
     button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
     button2.Location = new System.Drawing.Point(253, 186);

@@ -183,7 +183,7 @@ public sealed partial class TranslationForm {
     ShowActiveQuery();
   }
 
-  private void OnButton1Click(object sender, System.EventArgs e) {
+  private void OnTranslateClick(object sender, System.EventArgs e) {
     RunQuery();
   }
 

@@ -39,7 +39,7 @@ public sealed partial class TranslationForm {
     button1.TabIndex = 1;
     button1.Text = "Translate";
     button1.UseVisualStyleBackColor = true;
-    button1.Click += new System.EventHandler(OnButton1Click);
+    button1.Click += new System.EventHandler(OnTranslateClick);
     pictureBox1.Cursor = System.Windows.Forms.Cursors.Hand;
     pictureBox1.Location = new System.Drawing.Point(10, 58);
     pictureBox1.Name = "pictureBox1";
