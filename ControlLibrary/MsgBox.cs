@@ -131,12 +131,12 @@ namespace ControlLibrary
             switch ( i_Location )
             {
                 case ELocation.BottomLeft:
-                    location.X = 2;
-                    location.Y = Screen.PrimaryScreen.WorkingArea.Height - m_Form.Height - 2;
+                    location.X = k_Padding;
+                    location.Y = Screen.PrimaryScreen.WorkingArea.Height - m_Form.Height - k_Padding;
                     break;
                 case ELocation.BottomRight:
-                    location.X = (Screen.PrimaryScreen.WorkingArea.Width) - m_Form.Width - 2;
-                    location.Y = Screen.PrimaryScreen.WorkingArea.Height - m_Form.Height - 2;
+                    location.X = Screen.PrimaryScreen.WorkingArea.Width - m_Form.Width - k_Padding;
+                    location.Y = Screen.PrimaryScreen.WorkingArea.Height - m_Form.Height - k_Padding;
                     break;
             }
             Location = location ;

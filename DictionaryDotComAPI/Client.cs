@@ -94,9 +94,9 @@ namespace DictionaryDotComAPI
             }
         }
 
-        private void SetSuccess(bool param_success)
+        private void SetSuccess(bool i_Success)
         {
-            m_Success = param_success;
+            m_Success = i_Success;
         }
 
         public System.Drawing.Image Logo
