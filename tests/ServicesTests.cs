@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The three service parts, each panel with its ApiInstance, against the services stand-in
+    /// The three service libraries, each panel with its ApiInstance, against the services stand-in
     /// (http_proxy points at stubs/services/server.py).
     /// </summary>
     public class ServicesTests
