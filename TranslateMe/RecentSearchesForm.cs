@@ -115,7 +115,7 @@ public sealed class RecentSearchesForm : System.Windows.Forms.Form {
   /// <summary>
   /// Nothing is raised when no handler is attached or no item is selected.
   /// </summary>
-  protected void RaiseItemSelected() {
+  private void RaiseItemSelected() {
     if (itemSelected != null && listBox.SelectedItem != null) {
       itemSelected(listBox.SelectedItem.ToString());
     }
